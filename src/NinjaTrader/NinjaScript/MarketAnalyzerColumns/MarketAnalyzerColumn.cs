@@ -19,7 +19,7 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 	/// has two overloads: one that uses the column's own Input series, and one that takes a series
 	/// from the caller. Every call is forwarded to the single helper indicator.
 	/// </summary>
-	public class MarketAnalyzerColumn : MarketAnalyzerColumnBase
+	public partial class MarketAnalyzerColumn : MarketAnalyzerColumnBase
 	{
 		/// <summary>
 		/// Single helper through which all indicator calls are made; it is created once per column
@@ -283,20 +283,6 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 		{
 			return indicator.LANVEMEX_TargetLine(input, fontSize, labelSide, labelArea);
 		}
-
-		/// <summary>
-		/// Takes five time slots, each with start hour, start minute, stop hour, stop minute and
-		/// opacity, so 25 values in all; the values are forwarded without any checks.
-		/// </summary>
-		public NinjaTrader.NinjaScript.Indicators.LANVEMEX.LANVEMEX_Time LANVEMEX_Time(int slotStartHour1, int slotStartMinute1, int slotStopHour1, int slotStopMinute1, int opacity1, int slotStartHour2, int slotStartMinute2, int slotStopHour2, int slotStopMinute2, int opacity2, int slotStartHour3, int slotStartMinute3, int slotStopHour3, int slotStopMinute3, int opacity3, int slotStartHour4, int slotStartMinute4, int slotStopHour4, int slotStopMinute4, int opacity4, int slotStartHour5, int slotStartMinute5, int slotStopHour5, int slotStopMinute5, int opacity5)
-		{
-			return indicator.LANVEMEX_Time(Input, slotStartHour1, slotStartMinute1, slotStopHour1, slotStopMinute1, opacity1, slotStartHour2, slotStartMinute2, slotStopHour2, slotStopMinute2, opacity2, slotStartHour3, slotStartMinute3, slotStopHour3, slotStopMinute3, opacity3, slotStartHour4, slotStartMinute4, slotStopHour4, slotStopMinute4, opacity4, slotStartHour5, slotStartMinute5, slotStopHour5, slotStopMinute5, opacity5);
-		}
-
-		public NinjaTrader.NinjaScript.Indicators.LANVEMEX.LANVEMEX_Time LANVEMEX_Time(ISeries<double> input, int slotStartHour1, int slotStartMinute1, int slotStopHour1, int slotStopMinute1, int opacity1, int slotStartHour2, int slotStartMinute2, int slotStopHour2, int slotStopMinute2, int opacity2, int slotStartHour3, int slotStartMinute3, int slotStopHour3, int slotStopMinute3, int opacity3, int slotStartHour4, int slotStartMinute4, int slotStopHour4, int slotStopMinute4, int opacity4, int slotStartHour5, int slotStartMinute5, int slotStopHour5, int slotStopMinute5, int opacity5)
-		{
-			return indicator.LANVEMEX_Time(input, slotStartHour1, slotStartMinute1, slotStopHour1, slotStopMinute1, opacity1, slotStartHour2, slotStartMinute2, slotStopHour2, slotStopMinute2, opacity2, slotStartHour3, slotStartMinute3, slotStopHour3, slotStopMinute3, opacity3, slotStartHour4, slotStartMinute4, slotStopHour4, slotStopMinute4, opacity4, slotStartHour5, slotStartMinute5, slotStopHour5, slotStopMinute5, opacity5);
-		}
 		#endregion
 
 		#region InternalStuff start
@@ -312,26 +298,6 @@ namespace NinjaTrader.NinjaScript.MarketAnalyzerColumns
 		public LinReg LinReg(ISeries<double> input, int period)
 		{
 			return indicator.LinReg(input, period);
-		}
-
-		public EMA EMA(int period)
-		{
-			return indicator.EMA(Input, period);
-		}
-
-		public EMA EMA(ISeries<double> input, int period)
-		{
-			return indicator.EMA(input, period);
-		}
-
-		public SUM SUM(int period)
-		{
-			return indicator.SUM(Input, period);
-		}
-
-		public SUM SUM(ISeries<double> input, int period)
-		{
-			return indicator.SUM(input, period);
 		}
 		#endregion
 	}

@@ -164,3 +164,44 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 		#endregion
 	}
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private LANVEMEX.LANVEMEX_Energizer[] cacheLANVEMEX_Energizer;
+		public LANVEMEX.LANVEMEX_Energizer LANVEMEX_Energizer(System.Windows.Media.Brush color0, int width0, NinjaTrader.Gui.DashStyleHelper dshStyle0)
+		{
+			return LANVEMEX_Energizer(Input, color0, width0, dshStyle0);
+		}
+
+		public LANVEMEX.LANVEMEX_Energizer LANVEMEX_Energizer(ISeries<double> input, System.Windows.Media.Brush color0, int width0, NinjaTrader.Gui.DashStyleHelper dshStyle0)
+		{
+			if (cacheLANVEMEX_Energizer != null)
+				for (int idx = 0; idx < cacheLANVEMEX_Energizer.Length; idx++)
+					if (cacheLANVEMEX_Energizer[idx] != null && cacheLANVEMEX_Energizer[idx].Color0 == color0 && cacheLANVEMEX_Energizer[idx].Width0 == width0 && cacheLANVEMEX_Energizer[idx].DshStyle0 == dshStyle0 && cacheLANVEMEX_Energizer[idx].EqualsInput(input))
+						return cacheLANVEMEX_Energizer[idx];
+			return CacheIndicator<LANVEMEX.LANVEMEX_Energizer>(new LANVEMEX.LANVEMEX_Energizer(){ Color0 = color0, Width0 = width0, DshStyle0 = dshStyle0 }, input, ref cacheLANVEMEX_Energizer);
+		}
+	}
+}
+
+namespace NinjaTrader.NinjaScript.Strategies
+{
+	public partial class Strategy : NinjaTrader.Gui.NinjaScript.StrategyRenderBase
+	{
+		public Indicators.LANVEMEX.LANVEMEX_Energizer LANVEMEX_Energizer(System.Windows.Media.Brush color0, int width0, NinjaTrader.Gui.DashStyleHelper dshStyle0)
+		{
+			return indicator.LANVEMEX_Energizer(Input, color0, width0, dshStyle0);
+		}
+
+		public Indicators.LANVEMEX.LANVEMEX_Energizer LANVEMEX_Energizer(ISeries<double> input , System.Windows.Media.Brush color0, int width0, NinjaTrader.Gui.DashStyleHelper dshStyle0)
+		{
+			return indicator.LANVEMEX_Energizer(input, color0, width0, dshStyle0);
+		}
+	}
+}
+
+#endregion

@@ -174,3 +174,44 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 		#endregion
 	}
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private LANVEMEX.LANVEMEX_Marshal[] cacheLANVEMEX_Marshal;
+		public LANVEMEX.LANVEMEX_Marshal LANVEMEX_Marshal(nsLANVEMEX.eMarshalType marshalType, System.Windows.Media.Brush upColor, System.Windows.Media.Brush dnColor, int width, PlotStyle pltStyle, NinjaTrader.Gui.DashStyleHelper dshStyle)
+		{
+			return LANVEMEX_Marshal(Input, marshalType, upColor, dnColor, width, pltStyle, dshStyle);
+		}
+
+		public LANVEMEX.LANVEMEX_Marshal LANVEMEX_Marshal(ISeries<double> input, nsLANVEMEX.eMarshalType marshalType, System.Windows.Media.Brush upColor, System.Windows.Media.Brush dnColor, int width, PlotStyle pltStyle, NinjaTrader.Gui.DashStyleHelper dshStyle)
+		{
+			if (cacheLANVEMEX_Marshal != null)
+				for (int idx = 0; idx < cacheLANVEMEX_Marshal.Length; idx++)
+					if (cacheLANVEMEX_Marshal[idx] != null && cacheLANVEMEX_Marshal[idx].MarshalType == marshalType && cacheLANVEMEX_Marshal[idx].UpColor == upColor && cacheLANVEMEX_Marshal[idx].DnColor == dnColor && cacheLANVEMEX_Marshal[idx].Width == width && cacheLANVEMEX_Marshal[idx].PltStyle == pltStyle && cacheLANVEMEX_Marshal[idx].DshStyle == dshStyle && cacheLANVEMEX_Marshal[idx].EqualsInput(input))
+						return cacheLANVEMEX_Marshal[idx];
+			return CacheIndicator<LANVEMEX.LANVEMEX_Marshal>(new LANVEMEX.LANVEMEX_Marshal(){ MarshalType = marshalType, UpColor = upColor, DnColor = dnColor, Width = width, PltStyle = pltStyle, DshStyle = dshStyle }, input, ref cacheLANVEMEX_Marshal);
+		}
+	}
+}
+
+namespace NinjaTrader.NinjaScript.Strategies
+{
+	public partial class Strategy : NinjaTrader.Gui.NinjaScript.StrategyRenderBase
+	{
+		public Indicators.LANVEMEX.LANVEMEX_Marshal LANVEMEX_Marshal(nsLANVEMEX.eMarshalType marshalType, System.Windows.Media.Brush upColor, System.Windows.Media.Brush dnColor, int width, PlotStyle pltStyle, NinjaTrader.Gui.DashStyleHelper dshStyle)
+		{
+			return indicator.LANVEMEX_Marshal(Input, marshalType, upColor, dnColor, width, pltStyle, dshStyle);
+		}
+
+		public Indicators.LANVEMEX.LANVEMEX_Marshal LANVEMEX_Marshal(ISeries<double> input , nsLANVEMEX.eMarshalType marshalType, System.Windows.Media.Brush upColor, System.Windows.Media.Brush dnColor, int width, PlotStyle pltStyle, NinjaTrader.Gui.DashStyleHelper dshStyle)
+		{
+			return indicator.LANVEMEX_Marshal(input, marshalType, upColor, dnColor, width, pltStyle, dshStyle);
+		}
+	}
+}
+
+#endregion

@@ -213,12 +213,12 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
             double maxValueValue = double.MinValue;
             double absvalue = 0;
 
-            int VisibleBars = ChartBars.ToIndex - ChartBars.FromIndex ;
+            int VisibleBars = ChartBars.ToIndex - ChartBars.FromIndex + 1;
             // With fewer than two visible bars the method returns early and MaxValue and MinValue
             // are left unchanged.
             if (VisibleBars < 2) return;
 
-            for (int idx = ChartBars.FromIndex; idx < ChartBars.ToIndex; idx++)
+            for (int idx = ChartBars.FromIndex; idx <= ChartBars.ToIndex; idx++)
             {
                 if ((Values[PM_NDX].GetValueAt(idx)) > maxValueValue) maxValueValue = Values[PM_NDX].GetValueAt(idx);
                 if ((Values[PM_NDX].GetValueAt(idx)) < minValueValue) minValueValue = Values[PM_NDX].GetValueAt(idx);
@@ -736,3 +736,44 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
         #endregion
     }
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private LANVEMEX.LANVEMEX_Oddsmaker[] cacheLANVEMEX_Oddsmaker;
+		public LANVEMEX.LANVEMEX_Oddsmaker LANVEMEX_Oddsmaker(double lineWhiteSpace, nsLANVEMEX.eChartsType chartType, nsLANVEMEX.eScalingLineAnchorType scalingLineAnchor, System.Windows.Media.Brush indicatorUpColor, System.Windows.Media.Brush indicatorDnColor, bool matchDataSeries, nsLANVEMEX.eColorBarsType colorBars, System.Windows.Media.Brush bullColor, System.Windows.Media.Brush bearColor, System.Windows.Media.Brush h1linesUpColor, System.Windows.Media.Brush h1linesDnColor, System.Windows.Media.Brush h2linesUpColor, System.Windows.Media.Brush h2linesDnColor, System.Windows.Media.Brush h3linesUpColor, System.Windows.Media.Brush h3linesDnColor, int h1LineUpWidth, int h1LineDnWidth, int h2LineUpWidth, int h2LineDnWidth, int h3LineUpWidth, int h3LineDnWidth, int h1UpOpacity, int h1DnOpacity, int h2UpOpacity, int h2DnOpacity, int h3UpOpacity, int h3DnOpacity)
+		{
+			return LANVEMEX_Oddsmaker(Input, lineWhiteSpace, chartType, scalingLineAnchor, indicatorUpColor, indicatorDnColor, matchDataSeries, colorBars, bullColor, bearColor, h1linesUpColor, h1linesDnColor, h2linesUpColor, h2linesDnColor, h3linesUpColor, h3linesDnColor, h1LineUpWidth, h1LineDnWidth, h2LineUpWidth, h2LineDnWidth, h3LineUpWidth, h3LineDnWidth, h1UpOpacity, h1DnOpacity, h2UpOpacity, h2DnOpacity, h3UpOpacity, h3DnOpacity);
+		}
+
+		public LANVEMEX.LANVEMEX_Oddsmaker LANVEMEX_Oddsmaker(ISeries<double> input, double lineWhiteSpace, nsLANVEMEX.eChartsType chartType, nsLANVEMEX.eScalingLineAnchorType scalingLineAnchor, System.Windows.Media.Brush indicatorUpColor, System.Windows.Media.Brush indicatorDnColor, bool matchDataSeries, nsLANVEMEX.eColorBarsType colorBars, System.Windows.Media.Brush bullColor, System.Windows.Media.Brush bearColor, System.Windows.Media.Brush h1linesUpColor, System.Windows.Media.Brush h1linesDnColor, System.Windows.Media.Brush h2linesUpColor, System.Windows.Media.Brush h2linesDnColor, System.Windows.Media.Brush h3linesUpColor, System.Windows.Media.Brush h3linesDnColor, int h1LineUpWidth, int h1LineDnWidth, int h2LineUpWidth, int h2LineDnWidth, int h3LineUpWidth, int h3LineDnWidth, int h1UpOpacity, int h1DnOpacity, int h2UpOpacity, int h2DnOpacity, int h3UpOpacity, int h3DnOpacity)
+		{
+			if (cacheLANVEMEX_Oddsmaker != null)
+				for (int idx = 0; idx < cacheLANVEMEX_Oddsmaker.Length; idx++)
+					if (cacheLANVEMEX_Oddsmaker[idx] != null && cacheLANVEMEX_Oddsmaker[idx].LineWhiteSpace == lineWhiteSpace && cacheLANVEMEX_Oddsmaker[idx].ChartType == chartType && cacheLANVEMEX_Oddsmaker[idx].ScalingLineAnchor == scalingLineAnchor && cacheLANVEMEX_Oddsmaker[idx].IndicatorUpColor == indicatorUpColor && cacheLANVEMEX_Oddsmaker[idx].IndicatorDnColor == indicatorDnColor && cacheLANVEMEX_Oddsmaker[idx].MatchDataSeries == matchDataSeries && cacheLANVEMEX_Oddsmaker[idx].ColorBars == colorBars && cacheLANVEMEX_Oddsmaker[idx].BullColor == bullColor && cacheLANVEMEX_Oddsmaker[idx].BearColor == bearColor && cacheLANVEMEX_Oddsmaker[idx].H1linesUpColor == h1linesUpColor && cacheLANVEMEX_Oddsmaker[idx].H1linesDnColor == h1linesDnColor && cacheLANVEMEX_Oddsmaker[idx].H2linesUpColor == h2linesUpColor && cacheLANVEMEX_Oddsmaker[idx].H2linesDnColor == h2linesDnColor && cacheLANVEMEX_Oddsmaker[idx].H3linesUpColor == h3linesUpColor && cacheLANVEMEX_Oddsmaker[idx].H3linesDnColor == h3linesDnColor && cacheLANVEMEX_Oddsmaker[idx].H1LineUpWidth == h1LineUpWidth && cacheLANVEMEX_Oddsmaker[idx].H1LineDnWidth == h1LineDnWidth && cacheLANVEMEX_Oddsmaker[idx].H2LineUpWidth == h2LineUpWidth && cacheLANVEMEX_Oddsmaker[idx].H2LineDnWidth == h2LineDnWidth && cacheLANVEMEX_Oddsmaker[idx].H3LineUpWidth == h3LineUpWidth && cacheLANVEMEX_Oddsmaker[idx].H3LineDnWidth == h3LineDnWidth && cacheLANVEMEX_Oddsmaker[idx].H1UpOpacity == h1UpOpacity && cacheLANVEMEX_Oddsmaker[idx].H1DnOpacity == h1DnOpacity && cacheLANVEMEX_Oddsmaker[idx].H2UpOpacity == h2UpOpacity && cacheLANVEMEX_Oddsmaker[idx].H2DnOpacity == h2DnOpacity && cacheLANVEMEX_Oddsmaker[idx].H3UpOpacity == h3UpOpacity && cacheLANVEMEX_Oddsmaker[idx].H3DnOpacity == h3DnOpacity && cacheLANVEMEX_Oddsmaker[idx].EqualsInput(input))
+						return cacheLANVEMEX_Oddsmaker[idx];
+			return CacheIndicator<LANVEMEX.LANVEMEX_Oddsmaker>(new LANVEMEX.LANVEMEX_Oddsmaker(){ LineWhiteSpace = lineWhiteSpace, ChartType = chartType, ScalingLineAnchor = scalingLineAnchor, IndicatorUpColor = indicatorUpColor, IndicatorDnColor = indicatorDnColor, MatchDataSeries = matchDataSeries, ColorBars = colorBars, BullColor = bullColor, BearColor = bearColor, H1linesUpColor = h1linesUpColor, H1linesDnColor = h1linesDnColor, H2linesUpColor = h2linesUpColor, H2linesDnColor = h2linesDnColor, H3linesUpColor = h3linesUpColor, H3linesDnColor = h3linesDnColor, H1LineUpWidth = h1LineUpWidth, H1LineDnWidth = h1LineDnWidth, H2LineUpWidth = h2LineUpWidth, H2LineDnWidth = h2LineDnWidth, H3LineUpWidth = h3LineUpWidth, H3LineDnWidth = h3LineDnWidth, H1UpOpacity = h1UpOpacity, H1DnOpacity = h1DnOpacity, H2UpOpacity = h2UpOpacity, H2DnOpacity = h2DnOpacity, H3UpOpacity = h3UpOpacity, H3DnOpacity = h3DnOpacity }, input, ref cacheLANVEMEX_Oddsmaker);
+		}
+	}
+}
+
+namespace NinjaTrader.NinjaScript.Strategies
+{
+	public partial class Strategy : NinjaTrader.Gui.NinjaScript.StrategyRenderBase
+	{
+		public Indicators.LANVEMEX.LANVEMEX_Oddsmaker LANVEMEX_Oddsmaker(double lineWhiteSpace, nsLANVEMEX.eChartsType chartType, nsLANVEMEX.eScalingLineAnchorType scalingLineAnchor, System.Windows.Media.Brush indicatorUpColor, System.Windows.Media.Brush indicatorDnColor, bool matchDataSeries, nsLANVEMEX.eColorBarsType colorBars, System.Windows.Media.Brush bullColor, System.Windows.Media.Brush bearColor, System.Windows.Media.Brush h1linesUpColor, System.Windows.Media.Brush h1linesDnColor, System.Windows.Media.Brush h2linesUpColor, System.Windows.Media.Brush h2linesDnColor, System.Windows.Media.Brush h3linesUpColor, System.Windows.Media.Brush h3linesDnColor, int h1LineUpWidth, int h1LineDnWidth, int h2LineUpWidth, int h2LineDnWidth, int h3LineUpWidth, int h3LineDnWidth, int h1UpOpacity, int h1DnOpacity, int h2UpOpacity, int h2DnOpacity, int h3UpOpacity, int h3DnOpacity)
+		{
+			return indicator.LANVEMEX_Oddsmaker(Input, lineWhiteSpace, chartType, scalingLineAnchor, indicatorUpColor, indicatorDnColor, matchDataSeries, colorBars, bullColor, bearColor, h1linesUpColor, h1linesDnColor, h2linesUpColor, h2linesDnColor, h3linesUpColor, h3linesDnColor, h1LineUpWidth, h1LineDnWidth, h2LineUpWidth, h2LineDnWidth, h3LineUpWidth, h3LineDnWidth, h1UpOpacity, h1DnOpacity, h2UpOpacity, h2DnOpacity, h3UpOpacity, h3DnOpacity);
+		}
+
+		public Indicators.LANVEMEX.LANVEMEX_Oddsmaker LANVEMEX_Oddsmaker(ISeries<double> input , double lineWhiteSpace, nsLANVEMEX.eChartsType chartType, nsLANVEMEX.eScalingLineAnchorType scalingLineAnchor, System.Windows.Media.Brush indicatorUpColor, System.Windows.Media.Brush indicatorDnColor, bool matchDataSeries, nsLANVEMEX.eColorBarsType colorBars, System.Windows.Media.Brush bullColor, System.Windows.Media.Brush bearColor, System.Windows.Media.Brush h1linesUpColor, System.Windows.Media.Brush h1linesDnColor, System.Windows.Media.Brush h2linesUpColor, System.Windows.Media.Brush h2linesDnColor, System.Windows.Media.Brush h3linesUpColor, System.Windows.Media.Brush h3linesDnColor, int h1LineUpWidth, int h1LineDnWidth, int h2LineUpWidth, int h2LineDnWidth, int h3LineUpWidth, int h3LineDnWidth, int h1UpOpacity, int h1DnOpacity, int h2UpOpacity, int h2DnOpacity, int h3UpOpacity, int h3DnOpacity)
+		{
+			return indicator.LANVEMEX_Oddsmaker(input, lineWhiteSpace, chartType, scalingLineAnchor, indicatorUpColor, indicatorDnColor, matchDataSeries, colorBars, bullColor, bearColor, h1linesUpColor, h1linesDnColor, h2linesUpColor, h2linesDnColor, h3linesUpColor, h3linesDnColor, h1LineUpWidth, h1LineDnWidth, h2LineUpWidth, h2LineDnWidth, h3LineUpWidth, h3LineDnWidth, h1UpOpacity, h1DnOpacity, h2UpOpacity, h2DnOpacity, h3UpOpacity, h3DnOpacity);
+		}
+	}
+}
+
+#endregion

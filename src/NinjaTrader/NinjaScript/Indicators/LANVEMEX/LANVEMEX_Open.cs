@@ -174,3 +174,44 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
         #endregion
     }
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private LANVEMEX.LANVEMEX_Open[] cacheLANVEMEX_Open;
+		public LANVEMEX.LANVEMEX_Open LANVEMEX_Open(int hLineWidth, int vLineWidth, System.Windows.Media.Brush hLineColor, System.Windows.Media.Brush vLineColor, NinjaTrader.Gui.DashStyleHelper hLineStyle, NinjaTrader.Gui.DashStyleHelper vLineStyle)
+		{
+			return LANVEMEX_Open(Input, hLineWidth, vLineWidth, hLineColor, vLineColor, hLineStyle, vLineStyle);
+		}
+
+		public LANVEMEX.LANVEMEX_Open LANVEMEX_Open(ISeries<double> input, int hLineWidth, int vLineWidth, System.Windows.Media.Brush hLineColor, System.Windows.Media.Brush vLineColor, NinjaTrader.Gui.DashStyleHelper hLineStyle, NinjaTrader.Gui.DashStyleHelper vLineStyle)
+		{
+			if (cacheLANVEMEX_Open != null)
+				for (int idx = 0; idx < cacheLANVEMEX_Open.Length; idx++)
+					if (cacheLANVEMEX_Open[idx] != null && cacheLANVEMEX_Open[idx].HLineWidth == hLineWidth && cacheLANVEMEX_Open[idx].VLineWidth == vLineWidth && cacheLANVEMEX_Open[idx].HLineColor == hLineColor && cacheLANVEMEX_Open[idx].VLineColor == vLineColor && cacheLANVEMEX_Open[idx].HLineStyle == hLineStyle && cacheLANVEMEX_Open[idx].VLineStyle == vLineStyle && cacheLANVEMEX_Open[idx].EqualsInput(input))
+						return cacheLANVEMEX_Open[idx];
+			return CacheIndicator<LANVEMEX.LANVEMEX_Open>(new LANVEMEX.LANVEMEX_Open(){ HLineWidth = hLineWidth, VLineWidth = vLineWidth, HLineColor = hLineColor, VLineColor = vLineColor, HLineStyle = hLineStyle, VLineStyle = vLineStyle }, input, ref cacheLANVEMEX_Open);
+		}
+	}
+}
+
+namespace NinjaTrader.NinjaScript.Strategies
+{
+	public partial class Strategy : NinjaTrader.Gui.NinjaScript.StrategyRenderBase
+	{
+		public Indicators.LANVEMEX.LANVEMEX_Open LANVEMEX_Open(int hLineWidth, int vLineWidth, System.Windows.Media.Brush hLineColor, System.Windows.Media.Brush vLineColor, NinjaTrader.Gui.DashStyleHelper hLineStyle, NinjaTrader.Gui.DashStyleHelper vLineStyle)
+		{
+			return indicator.LANVEMEX_Open(Input, hLineWidth, vLineWidth, hLineColor, vLineColor, hLineStyle, vLineStyle);
+		}
+
+		public Indicators.LANVEMEX.LANVEMEX_Open LANVEMEX_Open(ISeries<double> input , int hLineWidth, int vLineWidth, System.Windows.Media.Brush hLineColor, System.Windows.Media.Brush vLineColor, NinjaTrader.Gui.DashStyleHelper hLineStyle, NinjaTrader.Gui.DashStyleHelper vLineStyle)
+		{
+			return indicator.LANVEMEX_Open(input, hLineWidth, vLineWidth, hLineColor, vLineColor, hLineStyle, vLineStyle);
+		}
+	}
+}
+
+#endregion

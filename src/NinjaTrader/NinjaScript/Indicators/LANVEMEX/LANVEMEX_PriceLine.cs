@@ -13,6 +13,7 @@ using NinjaTrader.Gui.Tools;
 using SharpDX;
 using SharpDX.Direct2D1;
 using SharpDX.DirectWrite;
+using SolidColorBrush = System.Windows.Media.SolidColorBrush;
 #endregion
 
 namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
@@ -305,3 +306,44 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 		#endregion
     }
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private LANVEMEX.LANVEMEX_PriceLine[] cacheLANVEMEX_PriceLine;
+		public LANVEMEX.LANVEMEX_PriceLine LANVEMEX_PriceLine(System.Windows.Media.Brush priceLineColor, int priceLineWidth, NinjaTrader.Gui.DashStyleHelper priceLineStyle, double priceLineOpacity)
+		{
+			return LANVEMEX_PriceLine(Input, priceLineColor, priceLineWidth, priceLineStyle, priceLineOpacity);
+		}
+
+		public LANVEMEX.LANVEMEX_PriceLine LANVEMEX_PriceLine(ISeries<double> input, System.Windows.Media.Brush priceLineColor, int priceLineWidth, NinjaTrader.Gui.DashStyleHelper priceLineStyle, double priceLineOpacity)
+		{
+			if (cacheLANVEMEX_PriceLine != null)
+				for (int idx = 0; idx < cacheLANVEMEX_PriceLine.Length; idx++)
+					if (cacheLANVEMEX_PriceLine[idx] != null && cacheLANVEMEX_PriceLine[idx].PriceLineColor == priceLineColor && cacheLANVEMEX_PriceLine[idx].PriceLineWidth == priceLineWidth && cacheLANVEMEX_PriceLine[idx].PriceLineStyle == priceLineStyle && cacheLANVEMEX_PriceLine[idx].PriceLineOpacity == priceLineOpacity && cacheLANVEMEX_PriceLine[idx].EqualsInput(input))
+						return cacheLANVEMEX_PriceLine[idx];
+			return CacheIndicator<LANVEMEX.LANVEMEX_PriceLine>(new LANVEMEX.LANVEMEX_PriceLine(){ PriceLineColor = priceLineColor, PriceLineWidth = priceLineWidth, PriceLineStyle = priceLineStyle, PriceLineOpacity = priceLineOpacity }, input, ref cacheLANVEMEX_PriceLine);
+		}
+	}
+}
+
+namespace NinjaTrader.NinjaScript.Strategies
+{
+	public partial class Strategy : NinjaTrader.Gui.NinjaScript.StrategyRenderBase
+	{
+		public Indicators.LANVEMEX.LANVEMEX_PriceLine LANVEMEX_PriceLine(System.Windows.Media.Brush priceLineColor, int priceLineWidth, NinjaTrader.Gui.DashStyleHelper priceLineStyle, double priceLineOpacity)
+		{
+			return indicator.LANVEMEX_PriceLine(Input, priceLineColor, priceLineWidth, priceLineStyle, priceLineOpacity);
+		}
+
+		public Indicators.LANVEMEX.LANVEMEX_PriceLine LANVEMEX_PriceLine(ISeries<double> input , System.Windows.Media.Brush priceLineColor, int priceLineWidth, NinjaTrader.Gui.DashStyleHelper priceLineStyle, double priceLineOpacity)
+		{
+			return indicator.LANVEMEX_PriceLine(input, priceLineColor, priceLineWidth, priceLineStyle, priceLineOpacity);
+		}
+	}
+}
+
+#endregion

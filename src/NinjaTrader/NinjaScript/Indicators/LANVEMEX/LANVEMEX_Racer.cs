@@ -248,8 +248,8 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 	    		SetRacerAttributes( RacerType );
 				// The order of the plots sets the Values index, so Values[0] and Values[1] back
 				// the Lin and Ave properties.
-				AddPlot(new Stroke(Brushes.LimeGreen,FrontDshStyle,FrontWidth), FrontPltStyle, "Ave");
-            			AddPlot(new Stroke(Brushes.LimeGreen,BackDshStyle, BackWidth),BackPltStyle, "Lin");
+				AddPlot(new Stroke(Brushes.LimeGreen,FrontDshStyle,FrontWidth), FrontPltStyle, "Lin");
+            			AddPlot(new Stroke(Brushes.LimeGreen,BackDshStyle, BackWidth),BackPltStyle, "Ave");
 	 		}
 			else if (State == State.DataLoaded)
 			{
@@ -421,3 +421,44 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 		#endregion
 	}
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : NinjaTrader.Gui.NinjaScript.IndicatorRenderBase
+	{
+		private LANVEMEX.LANVEMEX_Racer[] cacheLANVEMEX_Racer;
+		public LANVEMEX.LANVEMEX_Racer LANVEMEX_Racer(nsLANVEMEX.eRacerType racerType, int frontWidth, int backWidth, PlotStyle frontPltStyle, PlotStyle backPltStyle, NinjaTrader.Gui.DashStyleHelper frontDshStyle, NinjaTrader.Gui.DashStyleHelper backDshStyle, int avePeriod, bool colorRegion, int regionUpOpacity, int regionDownOpacity, System.Windows.Media.Brush regionUpColor, System.Windows.Media.Brush regionDownColor)
+		{
+			return LANVEMEX_Racer(Input, racerType, frontWidth, backWidth, frontPltStyle, backPltStyle, frontDshStyle, backDshStyle, avePeriod, colorRegion, regionUpOpacity, regionDownOpacity, regionUpColor, regionDownColor);
+		}
+
+		public LANVEMEX.LANVEMEX_Racer LANVEMEX_Racer(ISeries<double> input, nsLANVEMEX.eRacerType racerType, int frontWidth, int backWidth, PlotStyle frontPltStyle, PlotStyle backPltStyle, NinjaTrader.Gui.DashStyleHelper frontDshStyle, NinjaTrader.Gui.DashStyleHelper backDshStyle, int avePeriod, bool colorRegion, int regionUpOpacity, int regionDownOpacity, System.Windows.Media.Brush regionUpColor, System.Windows.Media.Brush regionDownColor)
+		{
+			if (cacheLANVEMEX_Racer != null)
+				for (int idx = 0; idx < cacheLANVEMEX_Racer.Length; idx++)
+					if (cacheLANVEMEX_Racer[idx] != null && cacheLANVEMEX_Racer[idx].RacerType == racerType && cacheLANVEMEX_Racer[idx].FrontWidth == frontWidth && cacheLANVEMEX_Racer[idx].BackWidth == backWidth && cacheLANVEMEX_Racer[idx].FrontPltStyle == frontPltStyle && cacheLANVEMEX_Racer[idx].BackPltStyle == backPltStyle && cacheLANVEMEX_Racer[idx].FrontDshStyle == frontDshStyle && cacheLANVEMEX_Racer[idx].BackDshStyle == backDshStyle && cacheLANVEMEX_Racer[idx].AvePeriod == avePeriod && cacheLANVEMEX_Racer[idx].ColorRegion == colorRegion && cacheLANVEMEX_Racer[idx].RegionUpOpacity == regionUpOpacity && cacheLANVEMEX_Racer[idx].RegionDownOpacity == regionDownOpacity && cacheLANVEMEX_Racer[idx].RegionUpColor == regionUpColor && cacheLANVEMEX_Racer[idx].RegionDownColor == regionDownColor && cacheLANVEMEX_Racer[idx].EqualsInput(input))
+						return cacheLANVEMEX_Racer[idx];
+			return CacheIndicator<LANVEMEX.LANVEMEX_Racer>(new LANVEMEX.LANVEMEX_Racer(){ RacerType = racerType, FrontWidth = frontWidth, BackWidth = backWidth, FrontPltStyle = frontPltStyle, BackPltStyle = backPltStyle, FrontDshStyle = frontDshStyle, BackDshStyle = backDshStyle, AvePeriod = avePeriod, ColorRegion = colorRegion, RegionUpOpacity = regionUpOpacity, RegionDownOpacity = regionDownOpacity, RegionUpColor = regionUpColor, RegionDownColor = regionDownColor }, input, ref cacheLANVEMEX_Racer);
+		}
+	}
+}
+
+namespace NinjaTrader.NinjaScript.Strategies
+{
+	public partial class Strategy : NinjaTrader.Gui.NinjaScript.StrategyRenderBase
+	{
+		public Indicators.LANVEMEX.LANVEMEX_Racer LANVEMEX_Racer(nsLANVEMEX.eRacerType racerType, int frontWidth, int backWidth, PlotStyle frontPltStyle, PlotStyle backPltStyle, NinjaTrader.Gui.DashStyleHelper frontDshStyle, NinjaTrader.Gui.DashStyleHelper backDshStyle, int avePeriod, bool colorRegion, int regionUpOpacity, int regionDownOpacity, System.Windows.Media.Brush regionUpColor, System.Windows.Media.Brush regionDownColor)
+		{
+			return indicator.LANVEMEX_Racer(Input, racerType, frontWidth, backWidth, frontPltStyle, backPltStyle, frontDshStyle, backDshStyle, avePeriod, colorRegion, regionUpOpacity, regionDownOpacity, regionUpColor, regionDownColor);
+		}
+
+		public Indicators.LANVEMEX.LANVEMEX_Racer LANVEMEX_Racer(ISeries<double> input , nsLANVEMEX.eRacerType racerType, int frontWidth, int backWidth, PlotStyle frontPltStyle, PlotStyle backPltStyle, NinjaTrader.Gui.DashStyleHelper frontDshStyle, NinjaTrader.Gui.DashStyleHelper backDshStyle, int avePeriod, bool colorRegion, int regionUpOpacity, int regionDownOpacity, System.Windows.Media.Brush regionUpColor, System.Windows.Media.Brush regionDownColor)
+		{
+			return indicator.LANVEMEX_Racer(input, racerType, frontWidth, backWidth, frontPltStyle, backPltStyle, frontDshStyle, backDshStyle, avePeriod, colorRegion, regionUpOpacity, regionDownOpacity, regionUpColor, regionDownColor);
+		}
+	}
+}
+
+#endregion
