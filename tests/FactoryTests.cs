@@ -45,7 +45,7 @@ namespace NinjaTrader.Custom.Tests
 			EmaColumn column = new EmaColumn();
 			new Chart(Made.Closes(Closes)).Add(column);
 
-			Assert.Equal(MarshalEnergizerPriceLineTests.Ema(Closes, 3), column.Values3);
+			Assert.Equal(Made.Ema(Closes, 3), column.Values3);
 			Assert.Single(column.Instances);
 			Assert.Same(column, Assert.Single(column.NinjaScripts).Parent);
 		}

@@ -25,6 +25,15 @@ namespace NinjaTrader.Custom.Tests
 			return made;
 		}
 
+		/// <summary>The EMA of the values, seeded with the first, at 2/(period+1).</summary>
+		internal static double[] Ema(double[] values, int period)
+		{
+			double[] ema = new double[values.Length];
+			for (int bar = 0; bar < values.Length; bar++)
+				ema[bar] = bar == 0 ? values[0] : values[bar] * (2.0 / (period + 1)) + ema[bar - 1] * (1 - 2.0 / (period + 1));
+			return ema;
+		}
+
 		internal static T Run<T>(Bars bars, T script) where T : NinjaScriptBase
 		{
 			new Chart(bars).Run(script);

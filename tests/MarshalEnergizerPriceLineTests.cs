@@ -12,22 +12,13 @@ namespace NinjaTrader.Custom.Tests
 {
 	public class MarshalEnergizerPriceLineTests
 	{
-		/// <summary>The EMA of the values, seeded with the first, at 2/(period+1).</summary>
-		internal static double[] Ema(double[] values, int period)
-		{
-			double[] ema = new double[values.Length];
-			for (int bar = 0; bar < values.Length; bar++)
-				ema[bar] = bar == 0 ? values[0] : values[bar] * (2.0 / (period + 1)) + ema[bar - 1] * (1 - 2.0 / (period + 1));
-			return ema;
-		}
-
 		[Fact]
 		public void MarshalPlotsTheEmaColouredBySlope()
 		{
 			double[] closes = { 10, 10, 20, 30, 40, 0, 0 };
 			LANVEMEX_Marshal marshal = Made.Run(Made.Closes(closes), new LANVEMEX_Marshal());
 
-			double[] expected = Ema(closes, nsLANVEMEX.QC.Trinity_Period);
+			double[] expected = Made.Ema(closes, nsLANVEMEX.QC.Trinity_Period);
 			for (int bar = 0; bar < closes.Length; bar++)
 				Assert.Equal(expected[bar], marshal.Value.GetValueAt(bar), 9);
 			// A flat bar keeps the plot's own colour.
@@ -52,9 +43,9 @@ namespace NinjaTrader.Custom.Tests
 			double[] closes = Enumerable.Range(0, 30).Select(bar => 100 + bar * 0.5 - (bar > 20 ? (bar - 20) * 2 : 0)).ToArray();
 			LANVEMEX_Energizer energizer = Made.Run(Made.Closes(closes), new LANVEMEX_Energizer { Color0 = Brushes.Red, Width0 = 3, DshStyle0 = DashStyleHelper.Dash });
 
-			double[] fast = Ema(closes, nsLANVEMEX.QC.Energizer_Period_E), slow = Ema(closes, nsLANVEMEX.QC.Energizer_Period_A);
+			double[] fast = Made.Ema(closes, nsLANVEMEX.QC.Energizer_Period_E), slow = Made.Ema(closes, nsLANVEMEX.QC.Energizer_Period_A);
 			double[] difference = closes.Select((close, bar) => fast[bar] - slow[bar]).ToArray();
-			double[] average = Ema(difference, nsLANVEMEX.QC.Energizer_Period_D);
+			double[] average = Made.Ema(difference, nsLANVEMEX.QC.Energizer_Period_D);
 			for (int bar = 0; bar < closes.Length; bar++)
 			{
 				Assert.Equal(difference[bar], energizer.Default.GetValueAt(bar), 9);

@@ -19,9 +19,9 @@ namespace NinjaTrader.Custom.Tests
 		/// <summary>EMA(Smooth) of EMA(Fast) minus EMA(Slow), 0 on the first bar.</summary>
 		private static double[] Pm(double[] closes)
 		{
-			double[] fast = MarshalEnergizerPriceLineTests.Ema(closes, nsLANVEMEX.QC.Yoda_Period_Fast);
-			double[] slow = MarshalEnergizerPriceLineTests.Ema(closes, nsLANVEMEX.QC.Yoda_Period_Slow);
-			return MarshalEnergizerPriceLineTests.Ema(closes.Select((close, bar) => fast[bar] - slow[bar]).ToArray(), nsLANVEMEX.QC.Yoda_Period_Smooth);
+			double[] fast = Made.Ema(closes, nsLANVEMEX.QC.Yoda_Period_Fast);
+			double[] slow = Made.Ema(closes, nsLANVEMEX.QC.Yoda_Period_Slow);
+			return Made.Ema(closes.Select((close, bar) => fast[bar] - slow[bar]).ToArray(), nsLANVEMEX.QC.Yoda_Period_Smooth);
 		}
 
 		[Fact]

@@ -24,7 +24,7 @@ namespace NinjaTrader.Custom.Tests
 			double[] lin = Enumerable.Range(0, 80).Select(bar => racer.Lin.GetValueAt(bar)).ToArray();
 			foreach (int bar in Enumerable.Range(0, 40).Concat(Enumerable.Range(69, 11)))
 				Assert.Equal(Closes[bar], lin[bar], 6);
-			double[] ave = MarshalEnergizerPriceLineTests.Ema(lin, nsLANVEMEX.QC.Raptor_Period_EMA7);
+			double[] ave = Made.Ema(lin, nsLANVEMEX.QC.Raptor_Period_EMA7);
 			for (int bar = 0; bar < 80; bar++)
 				Assert.Equal(ave[bar], racer.Ave.GetValueAt(bar), 9);
 
