@@ -4,6 +4,7 @@
 // it computed and drew (or the licence refusal).
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -18,12 +19,13 @@ using Brush = System.Windows.Media.Brush;
 internal static class Program
 {
 	private static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
+	private const string Usage = "usage: example <indicator> <bars.csv> [Name=Value ...] [--minutes N] [--ticksize X]";
 
 	private static int Main(string[] args)
 	{
 		if (args.Length < 2)
 		{
-			Console.Error.WriteLine("usage: example <indicator> <bars.csv> [Name=Value ...] [--minutes N] [--ticksize X]");
+			Console.Error.WriteLine(Usage);
 			return 2;
 		}
 		int minutes = 1;
@@ -47,10 +49,21 @@ internal static class Program
 			return 2;
 		}
 		NinjaScriptBase indicator = (NinjaScriptBase)Activator.CreateInstance(type);
-		foreach (string setting in settings)
-			Set(indicator, setting);
+		Bars bars;
+		try
+		{
+			foreach (string setting in settings)
+				Set(indicator, setting);
+			bars = ReadBars(args[1], tickSize);
+		}
+		catch (Exception e) when (e is ArgumentException || e is IOException)
+		{
+			Console.Error.WriteLine(e.Message);
+			Console.Error.WriteLine(Usage);
+			return 2;
+		}
 
-		new Chart(Bars.FromMinuteBars(ReadBars(args[1], tickSize), minutes)).Add(indicator);
+		new Chart(Bars.FromMinuteBars(bars, minutes)).Add(indicator);
 		if (indicator.LicenseError == null)
 			Print(indicator);
 		return 0;
@@ -69,7 +82,10 @@ internal static class Program
 		return bars;
 	}
 
-	/// <summary>Name=Value as the property grid takes it: numbers, enums, booleans, brushes by name or #AARRGGBB.</summary>
+	/// <summary>
+	/// Name=Value as the property grid takes it: numbers, enums, booleans, brushes by name or #AARRGGBB;
+	/// like the grid, it refuses a number outside the property's [Range].
+	/// </summary>
 	private static void Set(NinjaScriptBase indicator, string setting)
 	{
 		string[] pair = setting.Split('=', 2);
@@ -77,9 +93,20 @@ internal static class Program
 		if (property == null || !property.CanWrite || pair.Length < 2)
 			throw new ArgumentException("not a property setting of " + indicator.GetType().Name + ": " + setting);
 		Type type = property.PropertyType;
-		object value = type.IsEnum ? Enum.Parse(type, pair[1], true)
-			: typeof(Brush).IsAssignableFrom(type) ? Serialize.StringToBrush(pair[1])
-			: Convert.ChangeType(pair[1], type, Invariant);
+		object value;
+		try
+		{
+			value = type.IsEnum ? Enum.Parse(type, pair[1], true)
+				: typeof(Brush).IsAssignableFrom(type) ? Serialize.StringToBrush(pair[1])
+				: Convert.ChangeType(pair[1], type, Invariant);
+		}
+		catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException || e is InvalidCastException)
+		{
+			throw new ArgumentException(pair[0] + " takes " + (type.IsEnum ? string.Join(", ", Enum.GetNames(type)) : type.Name) + ", not " + pair[1]);
+		}
+		RangeAttribute range = property.GetCustomAttribute<RangeAttribute>();
+		if (range != null && (Convert.ToDouble(value) < Convert.ToDouble(range.Minimum) || Convert.ToDouble(value) > Convert.ToDouble(range.Maximum)))
+			throw new ArgumentException(pair[0] + " must be between " + Text(range.Minimum) + " and " + Text(range.Maximum) + ", not " + pair[1]);
 		property.SetValue(indicator, value);
 	}
 

@@ -204,8 +204,8 @@ namespace NinjaTrader.NinjaScript
 
 		protected void AddLine(Stroke stroke, double value, string name) { Lines = Lines.Append(new Line(stroke, value, name)).ToArray(); }
 
-		public bool IsRising(ISeries<double> series) { return series[0] > series[1]; }
-		public bool IsFalling(ISeries<double> series) { return series[0] < series[1]; }
+		public bool IsRising(ISeries<double> series) { return CurrentBar > 0 && series[0] > series[1]; }
+		public bool IsFalling(ISeries<double> series) { return CurrentBar > 0 && series[0] < series[1]; }
 
 		public void RemoveDrawObject(string tag) { DrawObjects.Remove(tag); }
 		#endregion

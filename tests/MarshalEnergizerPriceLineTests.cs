@@ -21,9 +21,9 @@ namespace NinjaTrader.Custom.Tests
 			double[] expected = Made.Ema(closes, nsLANVEMEX.QC.Trinity_Period);
 			for (int bar = 0; bar < closes.Length; bar++)
 				Assert.Equal(expected[bar], marshal.Value.GetValueAt(bar), 9);
-			// A flat bar keeps the plot's own colour.
-			Assert.Equal(new[] { null, Brushes.RoyalBlue, Brushes.RoyalBlue, Brushes.RoyalBlue, Brushes.Red, Brushes.Red },
-				Enumerable.Range(1, 6).Select(bar => marshal.PlotBrushes[0].GetValueAt(bar)));
+			// The first bar and a flat bar keep the plot's own colour.
+			Assert.Equal(new[] { null, null, Brushes.RoyalBlue, Brushes.RoyalBlue, Brushes.RoyalBlue, Brushes.Red, Brushes.Red },
+				Enumerable.Range(0, 7).Select(bar => marshal.PlotBrushes[0].GetValueAt(bar)));
 			Assert.Equal((2f, PlotStyle.Dot, DashStyleHelper.Solid, -1), (marshal.Plots[0].Width, marshal.Plots[0].PlotStyle, marshal.Plots[0].DashStyleHelper, marshal.ZOrder));
 		}
 
