@@ -29,6 +29,7 @@ namespace NinjaTrader.Custom.Tests
 		{
 			double[] closes = Enumerable.Range(0, 60).Select(bar => bar < 40 ? 100 + bar * 0.5 : 120 - (bar - 40)).ToArray();
 			LANVEMEX_Oddsmaker oddsmaker = Run(closes, new LANVEMEX_Oddsmaker());
+			LANVEMEX_Oddsmaker indicatorColoured = Run(closes, new LANVEMEX_Oddsmaker { ColorBars = nsLANVEMEX.eColorBarsType.Indicator });
 
 			double[] pm = Pm(closes);
 			for (int bar = 0; bar < closes.Length; bar++)
@@ -40,7 +41,9 @@ namespace NinjaTrader.Custom.Tests
 				bool rising = pm[bar] >= pm[bar - 1];
 				Assert.Equal(rising ? Brushes.CornflowerBlue : Brushes.Red, oddsmaker.PlotBrushes[0].GetValueAt(bar));
 				Assert.Equal(rising ? Brushes.CornflowerBlue : Brushes.Red, oddsmaker.PlotBrushes[2].GetValueAt(bar));
-				Assert.Equal(rising ? Brushes.White : Brushes.IndianRed, oddsmaker.BarBrushes.GetValueAt(bar));
+				// Natural (the default) colours bars by close against the previous close, Indicator by PM.
+				Assert.Equal(closes[bar] > closes[bar - 1] ? Brushes.White : Brushes.IndianRed, oddsmaker.BarBrushes.GetValueAt(bar));
+				Assert.Equal(rising ? Brushes.White : Brushes.IndianRed, indicatorColoured.BarBrushes.GetValueAt(bar));
 			}
 
 			// The Gaussian filter of the typical price rises with the ramp and falls after the turn.

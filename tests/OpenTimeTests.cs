@@ -47,7 +47,7 @@ namespace NinjaTrader.Custom.Tests
 		[Fact]
 		public void TimeShadesTheSlotsThatHoldTheCurrentMinuteOnAOneMinuteChartOnly()
 		{
-			Bars minuteBars = Made.Closes(Enumerable.Repeat(100.0, 130).ToArray());
+			Bars minuteBars = Made.Closes(Enumerable.Repeat(100.0, 545).ToArray());
 			DateTime day = Made.Start.Date;
 
 			LANVEMEX_Time time = Made.Run(minuteBars, new LANVEMEX_Time());
@@ -56,6 +56,8 @@ namespace NinjaTrader.Custom.Tests
 				(first.StartTime, first.EndTime, first.OutlineBrush, first.AreaBrush, first.AreaOpacity));
 			RegionHighlightX second = (RegionHighlightX)time.DrawObjects["tag2" + day];
 			Assert.Equal((day.AddMinutes(599), day.AddMinutes(600), Brushes.DimGray, 50), (second.StartTime, second.EndTime, second.AreaBrush, second.AreaOpacity));
+			RegionHighlightX fifth = (RegionHighlightX)time.DrawObjects["tag5" + day];
+			Assert.Equal((day.AddMinutes(1079), day.AddMinutes(1080), Brushes.DarkOliveGreen, 50), (fifth.StartTime, fifth.EndTime, fifth.AreaBrush, fifth.AreaOpacity));
 
 			// Nothing is drawn before both series have BarsRequiredToPlot (20) bars.
 			LANVEMEX_Time early = Made.Run(minuteBars, new LANVEMEX_Time { SlotStartMinute1 = 5, SlotStopMinute1 = 6 });

@@ -13,7 +13,7 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 		#region Initialize variables
 
         private const int   GaussPolesPBF   = 3;
-        private const double Pi             = 3.0;
+        private const double Pi             = Math.PI;
         /// <summary>
         /// These are indexes into Values and PlotBrushes. They depend on the AddPlot order in
         /// Configure.
@@ -138,7 +138,6 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
                 ((Stroke)Plots[2]).DashStyleHelper = DashStyleHelper.Solid;
                 Plots[2].AutoWidth = MatchDataSeries;
 
-                ColorBars = nsLANVEMEX.eColorBarsType.Indicator;
                 // The EMA smoothing factor is 2/(N+1) and the carry factor is its complement. For
                 // N = 12 they are about 0.1538 and 0.8462.
                 constant1 = 2.0 / (1 + Fast);
@@ -162,10 +161,10 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
                 ActLevel2 = ActLevel1 * 2.0;
                 ActLevel3 = ActLevel1 * 3.0;
 
-                _w = 6.0 / gaussperiod;
+                _w = 2.0 * Pi / gaussperiod;
                 // Pole-count root of two sets the -3 dB point: with a period of 21 and 3 poles, _w
-                // is about 0.2857, 1 - cos(_w) is about 0.0405 and 2^(1/3) - 1 is about 0.2599, so
-                // _b is about 0.156.
+                // is about 0.2992, 1 - cos(_w) is about 0.0444 and 2^(1/3) - 1 is about 0.2599, so
+                // _b is about 0.171.
                 _b = (1.0 - Math.Cos(_w)) / (Math.Pow(Sqrt2, 2.0 / gausspoles) - 1.0);
 
                 if (gaussperiod == 1)
@@ -174,8 +173,8 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
                 }
                 else
                 {
-                    // Positive root of the alpha quadratic. For _b of about 0.156 this gives _aa
-                    // of about -0.156 + sqrt(0.336), which is about 0.424. A period of 1 skips the
+                    // Positive root of the alpha quadratic. For _b of about 0.171 this gives _aa
+                    // of about -0.171 + sqrt(0.371), which is about 0.438. A period of 1 skips the
                     // root and passes price straight through.
                     _aa = -_b + Math.Sqrt(_b * (_b + 2.0));
                 }

@@ -175,6 +175,11 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 			{
 				SetZOrder(-1);
 			}
+			else if (State == State.Terminated)
+			{
+				if (PriceLineBrush != null)
+					PriceLineBrush.Dispose();
+			}
 
         }
 

@@ -104,6 +104,12 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 			if(frame != null)
 				frame.Dispose();
 			string logofilename = Globals.UserDataDir + @"templates\Chart\LANVEMEX\LANVEMEX_background.png";
+			// Without the logo file there is no bitmap, and OnRender skips the logo.
+			if (!System.IO.File.Exists(logofilename))
+			{
+				myBitmap = null;
+				return;
+			}
 			fileStream = new SharpDX.IO.NativeFileStream(logofilename,
                                     SharpDX.IO.NativeFileMode.Open,
                                     SharpDX.IO.NativeFileAccess.Read,
@@ -237,7 +243,6 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 				// OnBarUpdate are worked out from it.
 				Displacement = 1;
 				DrawOnPricePanel = false;
-				upTrend = new Series<bool>(this);
  		   		RacerType = nsLANVEMEX.eRacerType.Fast;
 				SetRacerAttributes( RacerType );
 			}
@@ -253,6 +258,7 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 	 		}
 			else if (State == State.DataLoaded)
 			{
+				upTrend = new Series<bool>(this);
  				SetZOrder(RacerZorder);
 			}
 			else if (State == State.Historical)

@@ -64,7 +64,7 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 		/// it must be 0 to 23, or the DateTime constructor throws in OnBarUpdate.
 		/// </summary>
 		[NinjaScriptProperty]
-		[Range(1, int.MaxValue)]
+		[Range(0, int.MaxValue)]
 		[Display(Name = "StartHour", Description = "Hour of Slot Start", Order = 3, GroupName = "1st")]
 		public int SlotStartHour1
 		{ get; set; }
@@ -373,10 +373,8 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 				Opacity4 = 50;
 				SlotStartHour5 = 17;
 				SlotStartMinute5 = 59;
-				// Slot 5's default stop of 01:10 is earlier in the day than its 17:59 start,
-				// because OnBarUpdate builds both times on the same date.
-				SlotStopHour5 = 1;
-				SlotStopMinute5 = 10;
+				SlotStopHour5 = 18;
+				SlotStopMinute5 = 0;
 				Opacity5 = 50;
 			}
 			else if (State == State.Configure)
