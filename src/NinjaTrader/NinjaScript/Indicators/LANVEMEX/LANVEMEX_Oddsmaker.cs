@@ -26,7 +26,7 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
         private int Slow;
         private int Smooth;
         private int gaussperiod = 21;
-        private int gausspoles = 3;
+        private int gausspoles = GaussPolesPBF;
 
         private Series<double> GaussMA;
         private double Sqrt2 = Math.Sqrt(2);
@@ -127,7 +127,7 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
                 AddPlot(new Stroke(Brushes.LawnGreen, 2), PlotStyle.Line, "PM");
                 // The plots are added in the order PM, RM, Envelope. This order must match PM_NDX,
                 // RM_NDX, EN_NDX and the Values indexes used by the series properties.
-                Plots[0].AutoWidth = MatchDataSeries;
+                Plots[PM_NDX].AutoWidth = MatchDataSeries;
 
                 // The dot brush property is read when the plot is created in Configure, so
                 // changing it later does not recolour the default stroke. Per-bar colours come
@@ -135,8 +135,8 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
                 AddPlot(new Stroke(PBFBearishDotBrush, 2), PlotStyle.Dot, "RM");
 
                 AddPlot(new Stroke(Brushes.LawnGreen, 1), PlotStyle.TriangleUp, "Envelope");
-                ((Stroke)Plots[2]).DashStyleHelper = DashStyleHelper.Solid;
-                Plots[2].AutoWidth = MatchDataSeries;
+                Plots[EN_NDX].DashStyleHelper = DashStyleHelper.Solid;
+                Plots[EN_NDX].AutoWidth = MatchDataSeries;
 
                 // The EMA smoothing factor is 2/(N+1) and the carry factor is its complement. For
                 // N = 12 they are about 0.1538 and 0.8462.
@@ -273,7 +273,7 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
                 // The feedback part uses only closed bars, so it is computed once per bar. Later
                 // ticks of the same bar reuse r and only refresh the price term y, so the filter
                 // does not compound within a bar.
-                if ((IsFirstTickOfBar == true))
+                if (IsFirstTickOfBar)
                 {
                     switch (gausspoles)
                     {
@@ -422,20 +422,20 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
         {
             // This is the smoothed momentum line, the PM plot, which the calculation writes
             // through this property.
-            get { return Values[0]; }
+            get { return Values[PM_NDX]; }
         }
 
         [XmlIgnore()]
         [Browsable(false)]
         public Series<double> SqueezeDots
-        { get { return Values[1]; } }
+        { get { return Values[RM_NDX]; } }
 
         [Browsable(false)]
         [XmlIgnore()]
         public Series<double> YodaEnvelope
         {
             // This is the envelope plot, which holds the same values as Yoda.
-            get { return Values[2]; }
+            get { return Values[EN_NDX]; }
         }
 
         [NinjaScriptProperty]
