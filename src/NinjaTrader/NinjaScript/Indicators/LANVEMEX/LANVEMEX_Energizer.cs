@@ -27,7 +27,7 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 		private NinjaTrader.NinjaScript.Series<double> slowEma;
 		private double constant1,constant2,constant3,constant4,
 							constant5,constant6;
-		#region Tweemland
+		#region Plot Styles
 		private System.Windows.Media.Brush ColorE { get; set; } = Brushes.Orange;
 		private System.Windows.Media.Brush ColorA { get; set; } = Brushes.Red;
 		private int			EWidth { get; set; } = 2;

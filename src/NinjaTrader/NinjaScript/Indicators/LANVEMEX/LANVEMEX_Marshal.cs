@@ -21,7 +21,7 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 	{
         private int Period { get; set; } = nsLANVEMEX.QC.Trinity_Period;
 		private bool ColorSlope { get; set; } = true;
-		private int RacerZorder;
+		private int MarshalZorder;
 		private double constant1,constant2;
 		#region Public Interface
 		public LANVEMEX_Marshal()
@@ -42,7 +42,7 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 				Width = 2;
 				PltStyle = PlotStyle.Dot;
 				DshStyle = DashStyleHelper.Solid;
-				RacerZorder = -1;
+				MarshalZorder = -1;
 			}
 			else if (mtype == nsLANVEMEX.eMarshalType.Referee)
 			{
@@ -51,7 +51,7 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 				Width = 2;
 				PltStyle = PlotStyle.PriceBox;
 				DshStyle = DashStyleHelper.Dash;
-				RacerZorder = -130000;
+				MarshalZorder = -130000;
 			}
 		}
 		protected override void OnStateChange()
@@ -90,7 +90,7 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 			else if(State == State.DataLoaded)
 			{				
 				// Z-order is set only once data is loaded, using the value the preset stored.
-				SetZOrder(RacerZorder);
+				SetZOrder(MarshalZorder);
 			}
 		}
 

@@ -192,21 +192,21 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 			if (ChartBars == null)
 				return;
 
-            int endIndex;
+            int startIndex;
             // Length 0 starts the line at the first visible bar; otherwise it spans the last
             // PriceLineLength bars, with a start index no lower than 1.
             if (PriceLineLength == 0)
-                endIndex = ChartBars.FromIndex;
+                startIndex = ChartBars.FromIndex;
             else
                 {
                 // For example, ToIndex 500 and length 20 start the line at bar 480.
-                endIndex = ChartBars.ToIndex- PriceLineLength;
-                if (endIndex <= 0)
-                    endIndex = 1;
+                startIndex = ChartBars.ToIndex- PriceLineLength;
+                if (startIndex <= 0)
+                    startIndex = 1;
                 }
 
             // Draw regular level lines
-            DrawLine(PriceLineBrush, chartControl.GetXByBarIndex(ChartBars, endIndex), chartScale.GetYByValue(Close.GetValueAt(CurrentBar)), ChartPanel.W,chartScale.GetYByValue(Close.GetValueAt(CurrentBar)), PriceLineWidth, PriceLineStyle);
+            DrawLine(PriceLineBrush, chartControl.GetXByBarIndex(ChartBars, startIndex), chartScale.GetYByValue(Close.GetValueAt(CurrentBar)), ChartPanel.W,chartScale.GetYByValue(Close.GetValueAt(CurrentBar)), PriceLineWidth, PriceLineStyle);
 
 			}
 
