@@ -12,8 +12,6 @@ using NinjaTrader.Data;
 using NinjaTrader.Gui;
 using NinjaTrader.Gui.Tools;
 using NinjaTrader.NinjaScript.DrawingTools;
-using int32 = System.Int32;
-using t_Bar = NinjaTrader.Data.Bars;
 
 #endregion
 
@@ -318,7 +316,7 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 
 		#endregion
 
-		#region (1) Primary indicator functions
+		#region Primary indicator functions
 
 		//Name this string with whatever you wish the text displayed in this indicator's data box to look like
 		public override string FormatPriceMarker(double price) { return price.ToString("N4"); }
@@ -412,9 +410,9 @@ namespace NinjaTrader.NinjaScript.Indicators.LANVEMEX
 
 			// All slot times are built on the calendar date of the previous bar. For example, a
 			// previous bar at 10:00 puts slot 2's window at 09:59 to 10:00 that same day.
-			int currMin = Time[1].Minute, thisday = Time[1].Day, thismonth = Time[1].Month, thisyear = Time[1].Year, currHr = Time[1].Hour;
+			int thisday = Time[1].Day, thismonth = Time[1].Month, thisyear = Time[1].Year;
 
-			int slot1, slot1b; if (true)
+			int slot1, slot1b;
 			{
 				// This takes the secondary series' bar count minus the primary bar index at the
 				// start and stop times. For example, with CurrentBars[1] = 500, a start bar of 498
